@@ -64,6 +64,11 @@ public class CloseGuide : MonoBehaviour
         {
             gc.Guide9 = true;
         }
+        else if (keyname == "prefin")
+        {
+            // The prefin scene has no back button: closing its guide leads on to finalparteuno.
+            StartCoroutine(Change());
+        }
         gc.SaveGameStatus();
         GuiaController.CloseGuide();
 	

@@ -44,8 +44,8 @@ public class TestFade : MonoBehaviour {
 		// Fade the texture to clear.
 		FadeToClear();
 		
-		// If the texture is clear...
-		if(gameObject.GetComponent<SpriteRenderer>().color.a == 0f)
+		// If the texture is almost clear...
+		if(gameObject.GetComponent<SpriteRenderer>().color.a <= 0.01f)
 		{
 			// This is no longer the first scene load.
 			sceneStarting = false;

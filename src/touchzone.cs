@@ -12,8 +12,7 @@ public class touchzone : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		// Color takes 0 to 1 components, so these values over 1 make the tint white; alpha pulses
-		// as in blinkAlpha.
-		zone.color= new Color(253f,255f,137f,cantidadMov * Mathf.Cos(Time.time * speedAlpha) + center);
+		// Pale yellow tint, in the 0 to 1 components Color takes; alpha pulses as in blinkAlpha.
+		zone.color= new Color(253f/255f,255f/255f,137f/255f,cantidadMov * Mathf.Cos(Time.time * speedAlpha) + center);
 	}
 }
