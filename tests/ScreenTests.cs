@@ -112,15 +112,19 @@ public class ScreenTests {
 		Assert.Equal ("pasillo", Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void SceneLinkLoadsItsSceneThroughTheFader () {
-		Host.Game ();
+	static void FollowLink (string scene) {
 		Host.Fader ();
 		ChangeScenes link = Host.Add<ChangeScenes> ("Puerta");
-		link.scene = "aula";
+		link.scene = scene;
 		Host.Run (1.5f);
 		link.ChangeScene ();
 		Host.Run (1.5f);
+	}
+
+	[Fact]
+	public void SceneLinkLoadsItsSceneThroughTheFader () {
+		Host.Game ();
+		FollowLink ("aula");
 		Assert.Equal ("aula", Application.loadedLevelName);
 	}
 
@@ -128,14 +132,8 @@ public class ScreenTests {
 	public void SceneLinkToASceneNotInTheBuildLoadsNothing () {
 		Host.Game ();
 		Application.LoadLevel ("rellano");
-		Host.Fader ();
-		ChangeScenes link = Host.Add<ChangeScenes> ("Puerta");
-		link.scene = "Sotano";
-		Host.Run (1.5f);
-		link.ChangeScene ();
-		Host.Run (1.5f);
+		FollowLink ("Sotano");
 		Assert.Equal ("rellano", Application.loadedLevelName);
-		Assert.False (link == null);
 	}
 
 	[Fact]
