@@ -45,8 +45,8 @@ public class ControlReloj : MonoBehaviour {
 			if (puedo == false) {
 				puedo = true;
 				if (source.name == "BotonMinutos") {
-					float empty = minutos.rotation.eulerAngles.z - 30;
-					minutos.DORotate (new Vector3 (0, 0, empty), 0.4f, RotateMode.Fast).SetEase (Ease.Linear).OnComplete (() => {
+					float angulo = minutos.rotation.eulerAngles.z - 30;
+					minutos.DORotate (new Vector3 (0, 0, angulo), 0.4f, RotateMode.Fast).SetEase (Ease.Linear).OnComplete (() => {
 						puedo = false;});
 
 					// e1 counts minute-hand steps modulo 12; three presses give e1 == 3, which is
@@ -54,8 +54,8 @@ public class ControlReloj : MonoBehaviour {
 					e1 = (e1 + 1) % 12;
 
 				} else if (source.name == "BotonHoras") {
-					float empty = horas.rotation.eulerAngles.z - 30;
-					horas.DORotate (new Vector3 (0, 0, empty), 0.4f, RotateMode.Fast).SetEase (Ease.Linear).OnComplete (() => {
+					float angulo = horas.rotation.eulerAngles.z - 30;
+					horas.DORotate (new Vector3 (0, 0, angulo), 0.4f, RotateMode.Fast).SetEase (Ease.Linear).OnComplete (() => {
 						puedo = false;});
 
 					// e2 counts hour-hand steps; six presses give 180 degrees, matching the angle
