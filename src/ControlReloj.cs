@@ -26,9 +26,6 @@ public class ControlReloj : MonoBehaviour {
 			gc = GameObject.Find ("GameController").GetComponent<GameController>();
 		}
 		iv = InventoryController._instance;
-		if (gc == null) {
-			gc = GameObject.Find ("GameController").GetComponent<GameController>();
-		}
 		if (hintcontroller == null) {
 			hintcontroller = GameObject.FindGameObjectWithTag ("Pergamino").GetComponent<TextController>();
 		}
