@@ -9,7 +9,6 @@ public class BotonLibro : MonoBehaviour
 	
 	void VerPistas () 
 	{
-		GameController gc = GameObject.Find("GameController").GetComponent<GameController>();
 		Instantiate(libro,Vector3.zero, Quaternion.identity);
 	}
 }

@@ -7,7 +7,6 @@ public class BotonPistas : MonoBehaviour
 {
 	void VerPistas () 
 	{
-		GameController gc = GameObject.Find("GameController").GetComponent<GameController>();
 		Application.LoadLevel("pistas");
 	}
 }
